@@ -81,8 +81,11 @@ namespace Celeste.Mod.QuariVel.Tests
 
             deactivate.OnEnter(player);
             Assert.Equal(new[] { "b" }, level.Session.Flags);
-            Run(level, 2);
-            Assert.Equal(new[] { "b" }, level.Session.Flags);
+            for (int i = 0; i < 2; i++)
+            {
+                Run(level, 1);
+                Assert.Equal(new[] { "b" }, level.Session.Flags);
+            }
 
             activate.OnEnter(player);
             Run(level, 1);
