@@ -63,9 +63,13 @@ namespace Celeste.Mod.QuariVel.Tests
         }
 
         [Fact]
-        public void Controller_WithOneFlag_NeverSwitches()
+        public void Controller_WithOneFlagOrNoInterval_NeverSwitches()
         {
             Level level = Load(Controller("a"));
+            Run(level, 2);
+            Assert.Equal(new[] { "a" }, level.Session.Flags);
+
+            level = Load(new PeriodicFlagSwitchController(Data("flagNames", "a,b"), Vector2.Zero));
             Run(level, 2);
             Assert.Equal(new[] { "a" }, level.Session.Flags);
         }
