@@ -39,7 +39,7 @@ namespace Celeste.Mod.QuariVel.Entities
                     SceneAs<Level>().Session.SetFlag(flagNames[currentFlagIndex]);
                 }
             }
-            else if (interval != 0 && SceneAs<Level>().Session.Time % (interval * 10000000L) < 170000)
+            else if (interval != 0 && SceneAs<Level>().Session.Time % (interval * TimeSpan.TicksPerSecond) < 170000)
             {
                 if (!QuariVelModule.Session.flagSwitchControllerLocked)
                 {
