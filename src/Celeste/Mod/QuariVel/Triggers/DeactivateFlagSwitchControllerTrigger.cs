@@ -24,11 +24,10 @@ namespace Celeste.Mod.QuariVel.Triggers
 
             // Clears every controller's flags before setting the chosen one, so only the locked
             // flag stays on.
-            var entities = Scene.Tracker.GetEntities<PeriodicFlagSwitchController>();
-            foreach (var entity in entities)
+            foreach (PeriodicFlagSwitchController controller in Scene.Tracker.GetEntities<PeriodicFlagSwitchController>())
             {
-                (entity as PeriodicFlagSwitchController)!.DeactivateAllFlags();
-                (entity as PeriodicFlagSwitchController)!.UpdateCurrentFlagToLocked();
+                controller.DeactivateAllFlags();
+                controller.UpdateCurrentFlagToLocked();
             }
             // An empty flag name is set as given.
             SceneAs<Level>().Session.SetFlag(flagName);
